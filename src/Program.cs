@@ -1,0 +1,107 @@
+using System;
+using System.Text;
+using O2S.Components.PDFRender4NET;
+using System.Drawing.Imaging;
+
+namespace pdftoimage
+{
+    class Program
+    {
+        static void Main(string[] arv)
+        {
+            Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
+
+            string path = arv[0];
+            string iscir = arv[1];
+            string iscolor = arv[2];
+
+            // arv[0] is the zoom code, arv[1] the first page and arv[2] the last page; non-numeric
+            // text makes Convert throw.
+            int iscir1 =  Convert.ToInt32(path);
+            int iscir2 = Convert.ToInt32(iscir);
+            int iscolor1 = Convert.ToInt32(iscolor);
+
+            PdfImageExporter.PdfToPng("back.pdf", "./", "back", iscir2, iscolor1, ImageFormat.Png, iscir1);
+        }
+    }
+
+    class PdfImageExporter
+    {
+
+        //参数1：pdf文件输入路径
+        //参数2：图片输出路径
+        //参数3：图片名称
+        //参数4：起始页码
+        //参数5：结束页码
+        //参数6：图片格式
+        public static void PdfToPng(string pdfInputPath, string imageOutputPath, string imageName, int startPageNum, int endPageNum, ImageFormat imageFormat, int index)
+        {
+            PDFFile pdfFile = PDFFile.Open(pdfInputPath);
+            float _size = 100F;
+            // Codes 0 to 7 choose the zoom percentage; any other code keeps the 100% default.
+            if (index == 0)
+            {
+                _size = 100F;
+            }
+            else if (index == 1)
+            {
+                _size = 25F;
+            }
+            else if (index == 2)
+            {
+                _size = 50F;
+            }
+            else if (index == 3)
+            {
+                _size = 75F;
+            }
+            else if (index == 4)
+            {
+                _size = 150F;
+            }
+            else if (index == 5)
+            {
+                _size = 200F;
+            }
+            else if (index == 6)
+            {
+                _size = 400F;
+            }
+            else if (index == 7)
+            {
+                _size = 800F;
+            }
+
+            if (!System.IO.Directory.Exists(imageOutputPath))
+            {
+                System.IO.Directory.CreateDirectory(imageOutputPath);
+            }
+            // A zero or negative first page starts at page 1.
+            if (!(startPageNum > 0))
+            {
+                startPageNum = 1;
+            }
+            // A last page beyond the document is cut to its final page.
+            if (endPageNum > pdfFile.PageCount)
+            {
+                endPageNum = pdfFile.PageCount;
+            }
+            // After clamping, a reversed range is swapped, so 5 and 2 export pages 2 to 5.
+            if (startPageNum > endPageNum)
+            {
+                int tempPageNum = startPageNum;
+                startPageNum = endPageNum;
+                endPageNum = tempPageNum;
+            }
+            for (int i = startPageNum; i <= endPageNum; i++)
+            {
+                // GetPageImage takes a zero-based page index, so page i is read at i - 1.
+                System.Drawing.Bitmap bitmap = pdfFile.GetPageImage(i - 1, _size);
+                // ImageFormat.Png prints as "Png", so page 3 is saved as "./3back.Png".
+                bitmap.Save(imageOutputPath + i.ToString() + imageName + "." + imageFormat.ToString(), imageFormat);
+                bitmap.Dispose();
+            }
+            pdfFile.Dispose();
+        }
+    }
+}
