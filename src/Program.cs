@@ -76,15 +76,23 @@ namespace pdftoimage
             {
                 System.IO.Directory.CreateDirectory(imageOutputPath);
             }
-            // A zero or negative first page starts at page 1.
+            // A zero or negative page is page 1.
             if (!(startPageNum > 0))
             {
                 startPageNum = 1;
             }
-            // A last page beyond the document is cut to its final page.
+            if (!(endPageNum > 0))
+            {
+                endPageNum = 1;
+            }
+            // A page beyond the document is cut to its final page.
             if (endPageNum > pdfFile.PageCount)
             {
                 endPageNum = pdfFile.PageCount;
+            }
+            if (startPageNum > pdfFile.PageCount)
+            {
+                startPageNum = pdfFile.PageCount;
             }
             // After clamping, a reversed range is swapped, so 5 and 2 export pages 2 to 5.
             if (startPageNum > endPageNum)

@@ -39,6 +39,8 @@ namespace pdftoimage.Tests
             Assert.Equal("{Width=100, Height=50} {Width=50, Height=100}", Run("2", "0", "9"));
             // An unknown code keeps 100%, and a reversed range is swapped.
             Assert.Equal("{Width=200, Height=100} {Width=100, Height=200}", Run("9", "2", "1"));
+            // Both ends are clamped before the swap, so 5 and 0 export pages 1 to 2.
+            Assert.Equal("{Width=200, Height=100} {Width=100, Height=200}", Run("0", "5", "0"));
         }
     }
 }
