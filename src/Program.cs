@@ -7,21 +7,17 @@ namespace pdftoimage
 {
     class Program
     {
-        static void Main(string[] arv)
+        static void Main(string[] args)
         {
             Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
 
-            string path = arv[0];
-            string iscir = arv[1];
-            string iscolor = arv[2];
-
-            // arv[0] is the zoom code, arv[1] the first page and arv[2] the last page; non-numeric
+            // args[0] is the zoom code, args[1] the first page and args[2] the last page; non-numeric
             // text makes Convert throw.
-            int iscir1 =  Convert.ToInt32(path);
-            int iscir2 = Convert.ToInt32(iscir);
-            int iscolor1 = Convert.ToInt32(iscolor);
+            int zoomCode = Convert.ToInt32(args[0]);
+            int startPageNum = Convert.ToInt32(args[1]);
+            int endPageNum = Convert.ToInt32(args[2]);
 
-            PdfImageExporter.PdfToPng("back.pdf", "./", "back", iscir2, iscolor1, ImageFormat.Png, iscir1);
+            PdfImageExporter.PdfToPng("back.pdf", "./", "back", startPageNum, endPageNum, ImageFormat.Png, zoomCode);
         }
     }
 
