@@ -33,39 +33,39 @@ namespace pdftoimage
         public static void PdfToPng(string pdfInputPath, string imageOutputPath, string imageName, int startPageNum, int endPageNum, ImageFormat imageFormat, int index)
         {
             PDFFile pdfFile = PDFFile.Open(pdfInputPath);
-            float _size = 100F;
+            float size = 100F;
             // Codes 0 to 7 choose the zoom percentage; any other code keeps the 100% default.
             if (index == 0)
             {
-                _size = 100F;
+                size = 100F;
             }
             else if (index == 1)
             {
-                _size = 25F;
+                size = 25F;
             }
             else if (index == 2)
             {
-                _size = 50F;
+                size = 50F;
             }
             else if (index == 3)
             {
-                _size = 75F;
+                size = 75F;
             }
             else if (index == 4)
             {
-                _size = 150F;
+                size = 150F;
             }
             else if (index == 5)
             {
-                _size = 200F;
+                size = 200F;
             }
             else if (index == 6)
             {
-                _size = 400F;
+                size = 400F;
             }
             else if (index == 7)
             {
-                _size = 800F;
+                size = 800F;
             }
 
             if (!System.IO.Directory.Exists(imageOutputPath))
@@ -100,7 +100,7 @@ namespace pdftoimage
             for (int i = startPageNum; i <= endPageNum; i++)
             {
                 // GetPageImage takes a zero-based page index, so page i is read at i - 1.
-                System.Drawing.Bitmap bitmap = pdfFile.GetPageImage(i - 1, _size);
+                System.Drawing.Bitmap bitmap = pdfFile.GetPageImage(i - 1, size);
                 // ImageFormat.Png prints as "Png", so page 3 is saved as "./3back.Png".
                 bitmap.Save(imageOutputPath + i.ToString() + imageName + "." + imageFormat.ToString(), imageFormat);
                 bitmap.Dispose();
