@@ -73,11 +73,11 @@ namespace pdftoimage
                 System.IO.Directory.CreateDirectory(imageOutputPath);
             }
             // A zero or negative page is page 1.
-            if (!(startPageNum > 0))
+            if (startPageNum <= 0)
             {
                 startPageNum = 1;
             }
-            if (!(endPageNum > 0))
+            if (endPageNum <= 0)
             {
                 endPageNum = 1;
             }
