@@ -30,40 +30,40 @@ namespace pdftoimage
         //参数4：起始页码
         //参数5：结束页码
         //参数6：图片格式
-        public static void PdfToPng(string pdfInputPath, string imageOutputPath, string imageName, int startPageNum, int endPageNum, ImageFormat imageFormat, int index)
+        public static void PdfToPng(string pdfInputPath, string imageOutputPath, string imageName, int startPageNum, int endPageNum, ImageFormat imageFormat, int zoomCode)
         {
             PDFFile pdfFile = PDFFile.Open(pdfInputPath);
             float size = 100F;
             // Codes 0 to 7 choose the zoom percentage; any other code keeps the 100% default.
-            if (index == 0)
+            if (zoomCode == 0)
             {
                 size = 100F;
             }
-            else if (index == 1)
+            else if (zoomCode == 1)
             {
                 size = 25F;
             }
-            else if (index == 2)
+            else if (zoomCode == 2)
             {
                 size = 50F;
             }
-            else if (index == 3)
+            else if (zoomCode == 3)
             {
                 size = 75F;
             }
-            else if (index == 4)
+            else if (zoomCode == 4)
             {
                 size = 150F;
             }
-            else if (index == 5)
+            else if (zoomCode == 5)
             {
                 size = 200F;
             }
-            else if (index == 6)
+            else if (zoomCode == 6)
             {
                 size = 400F;
             }
-            else if (index == 7)
+            else if (zoomCode == 7)
             {
                 size = 800F;
             }
